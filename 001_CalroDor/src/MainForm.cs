@@ -661,8 +661,9 @@ namespace CalroDor
 		/// </summary>
 		private void CompareRefresh()
 		{
-			// Differences and the three lights are reset first, so results from the previous pair
-			// of folders never remain next to new counts.
+			// Compare Now, Differences and the three lights are reset first, so results from the
+			// previous pair of folders never remain next to new counts.
+			btnCompareNow.Enabled = false;
 			btnDifferences.Enabled = false;
 			ResetPicturesColor();
 			// Both paths must be non-empty. Until then fc keeps whatever it held from the last
@@ -686,7 +687,7 @@ namespace CalroDor
 					txtNrFiles1.Text = string.Format("{0}",nFiles1);
 					txtNrFiles2.Text = string.Format("{0}",nFiles2);
 					txtNrSubDirs1.Text = string.Format("{0}",fc.NrDirs_1);
-					txtNrSubDirs2.Text = string.Format("{0}",fc.NrDirs_1);
+					txtNrSubDirs2.Text = string.Format("{0}",fc.NrDirs_2);
 					// Let's enable reading the contents of files only if they 
 					// have the same number of files.
 					if((nFiles1 == nFiles2))
@@ -718,7 +719,7 @@ namespace CalroDor
 					// this folder.
 					txtPath2.Text = "";
 				}
-				Refresh();
+				CompareRefresh();
 			}
 		}
 		/// <summary>
@@ -734,7 +735,7 @@ namespace CalroDor
 						MessageBoxIcon.Error);
 					txtPath1.Text = "";
 				}
-				Refresh();
+				CompareRefresh();
 			}
 		}
 		/// <summary>
