@@ -66,6 +66,8 @@ namespace Suite.Tests
         public readonly List<string> Dialogs = new List<string>();
         /// <summary>Called with a dialog before it is answered.</summary>
         public Action<Form> Answer;
+        /// <summary>Answer with the dialog's Cancel button instead of its default one.</summary>
+        public bool Cancel;
 
         public static Ui Run(Action<Ui> body)
         {
@@ -109,7 +111,7 @@ namespace Suite.Tests
             if (message != null) text += message.GetValue(dialog);
             Dialogs.Add(dialog.Text + ": " + text);
             if (Answer != null) Answer(dialog);
-            IButtonControl accept = dialog.AcceptButton;
+            IButtonControl accept = Cancel ? dialog.CancelButton : dialog.AcceptButton;
             dialog.BeginInvoke(new Action(() => { if (accept != null) accept.PerformClick(); else dialog.Close(); }));
         }
 
