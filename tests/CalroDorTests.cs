@@ -118,11 +118,11 @@ namespace Suite.Tests
                 Assert.True(compare.Enabled);
                 TextBox path2 = Ui.Find<TextBox>(form, "txtPath2");
                 path2.Text = three;
-                Ui.Menu(form, "txtPath2_Leave");
+                Ui.Raise(form, "txtPath2_Leave");
                 Assert.Equal("3", Ui.Find<TextBox>(form, "txtNrFiles2").Text);
                 Assert.False(compare.Enabled);
                 path2.Text = missing;
-                Ui.Menu(form, "txtPath2_Leave");
+                Ui.Raise(form, "txtPath2_Leave");
                 Assert.Equal("", path2.Text);
                 form.Close();
             });
@@ -188,7 +188,7 @@ namespace Suite.Tests
             {
                 u.Answer = d => { if (d is LiteLock.RegisterForm) Ui.Find<TextBox>(d, "txtKey").Text = "1234-5678"; };
                 MainForm form = Start(Same(), Same());
-                Ui.Menu(form, "menuHelpRegister_Click");
+                Ui.Raise(form, "menuHelpRegister_Click");
                 Assert.True(Ui.Find<Button>(form, "btnCompareNow").Enabled);
                 form.Close();
             });
@@ -201,8 +201,8 @@ namespace Suite.Tests
             Ui ui = Ui.Run(u =>
             {
                 MainForm form = Start(Same(), Same());
-                Ui.Menu(form, "menuItem3_Click");
-                Ui.Menu(form, "menuItem1_Click");
+                Ui.Raise(form, "menuItem3_Click");
+                Ui.Raise(form, "menuItem1_Click");
                 Assert.True(form.IsDisposed);
             });
             Assert.StartsWith("About CalroDor: ", ui.Dialogs.Last());

@@ -33,7 +33,7 @@ namespace Suite.Tests
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             Environment.SetEnvironmentVariable("MONO_PATH", Output);
             int[] before = Running(exe);
-            Ui.Menu(form, handler);
+            Ui.Raise(form, handler);
             for (int i = 0; i < 100; i++)
             {
                 int[] started = Running(exe).Except(before).ToArray();
@@ -55,7 +55,7 @@ namespace Suite.Tests
                 Environment.CurrentDirectory = Output;
                 Assert.True(Starts(form, "menuItem4_Click", "ValvitiaShow.exe"));
                 Environment.CurrentDirectory = Path.GetTempPath();
-                Ui.Menu(form, "menuItem4_Click");
+                Ui.Raise(form, "menuItem4_Click");
                 form.Close();
             });
             Environment.CurrentDirectory = current;
@@ -73,7 +73,7 @@ namespace Suite.Tests
                 ValvitiaShow.MainForm form = new ValvitiaShow.MainForm();
                 form.Show();
                 Assert.False(File.Exists(Path.Combine(Application.StartupPath, "CalroDor.exe")));
-                Ui.Menu(form, "menuItem5_Click");
+                Ui.Raise(form, "menuItem5_Click");
                 form.Close();
             });
             Assert.Equal("Valvitia: CalroDor.exe missing", ui.Dialogs.Last());

@@ -135,16 +135,10 @@ namespace Suite.Tests
                 .Invoke(target, args);
         }
 
-        /// <summary>Raises a handler as a click on a menu entry would.</summary>
-        public static void Menu(object form, string handler)
+        /// <summary>Runs an event handler of the form, as its event would.</summary>
+        public static void Raise(object form, string handler)
         {
             Call(form, handler, form, EventArgs.Empty);
-        }
-
-        /// <summary>Lets the program's queued messages run.</summary>
-        public static void Pump()
-        {
-            for (int i = 0; i < 5; i++) { Application.DoEvents(); Thread.Sleep(20); }
         }
     }
 }

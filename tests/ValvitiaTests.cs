@@ -92,11 +92,11 @@ namespace Suite.Tests
             {
                 MainForm form = Start(null, null);
                 Ui.Find<TextBox>(form, "txtFileNameVS").Text = one;
-                Ui.Menu(form, "txtFileNameVS_Leave");
+                Ui.Raise(form, "txtFileNameVS_Leave");
                 Assert.Equal("3", Text(form, "txtFileSizeVS"));
                 Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtMD5VS"));
                 Ui.Find<TextBox>(form, "txtFileNameVS").Text = one + ".missing";
-                Ui.Menu(form, "txtFileNameVS_Leave");
+                Ui.Raise(form, "txtFileNameVS_Leave");
                 Assert.Equal(new[] { "", "", "", "", "" }, new[] { "txtFileNameVS", "txtFileSizeVS", "txtLastAccessVS", "txtLastModifiedVS", "txtCreationDateVS" }
                     .Select(n => Text(form, n)));
                 form.Close();
@@ -120,12 +120,12 @@ namespace Suite.Tests
                 };
                 MainForm form = Start(one, two);
                 ui.Cancel = true;
-                Ui.Menu(form, "menuOptions_Click");
+                Ui.Raise(form, "menuOptions_Click");
                 Assert.Equal("MD5", Ui.Find<Label>(form, "lblPrimaryVS").Text);
                 Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtSHA256VS"));
 
                 ui.Cancel = false;
-                Ui.Menu(form, "menuOptions_Click");
+                Ui.Raise(form, "menuOptions_Click");
                 Assert.Equal(new[] { "SHA1", "SHA1", "None", "None" }, new[] { "lblPrimary", "lblPrimaryVS", "lblAltHash", "lblAltHashVS" }
                     .Select(n => Ui.Find<Label>(form, n).Text));
                 Assert.Equal(Digest(SHA1.Create(), one, "`"), Text(form, "txtMD5"));
@@ -143,7 +143,7 @@ namespace Suite.Tests
             {
                 u.Answer = d => { if (d is LiteLock.RegisterForm) Ui.Find<TextBox>(d, "txtKey").Text = "1234-5678"; };
                 MainForm form = Start(null, null);
-                Ui.Menu(form, "menuItem3_Click");
+                Ui.Raise(form, "menuItem3_Click");
                 form.Close();
             });
             Assert.Equal("Valvitia: The registration key is not valid.", ui.Dialogs.Last());
@@ -155,8 +155,8 @@ namespace Suite.Tests
             Ui ui = Ui.Run(u =>
             {
                 MainForm form = Start(null, null);
-                Ui.Menu(form, "menuItem4_Click");
-                Ui.Menu(form, "menuItem7_Click");
+                Ui.Raise(form, "menuItem4_Click");
+                Ui.Raise(form, "menuItem7_Click");
                 Assert.True(form.IsDisposed);
             });
             Assert.StartsWith("About Valvitia: ", ui.Dialogs.Last());
