@@ -34,16 +34,16 @@ namespace LiteLock
         }
 
         /// <summary>
-        /// Whole days since the stored first-run date, or -1 while none is stored.
+        /// Whole days since the stored first-run date, or null while none is stored.
         /// </summary>
-        private int DaysUsed
+        private int? DaysUsed
         {
             get
             {
                 using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyPath))
                 {
                     string stored = key == null ? null : key.GetValue(DateValue) as string;
-                    if (stored == null) return -1;
+                    if (stored == null) return null;
                     DateTime first = DateTime.ParseExact(stored, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                     return (int)(DateTime.Today - first).TotalDays;
                 }
@@ -54,8 +54,8 @@ namespace LiteLock
         {
             get
             {
-                int days = DaysUsed;
-                if (days < 0) return RegistrationState.FirstRun;
+                int? days = DaysUsed;
+                if (days == null) return RegistrationState.FirstRun;
                 return days < TrialDays ? RegistrationState.Evaluation : RegistrationState.FirstRunLimit;
             }
         }
@@ -65,7 +65,7 @@ namespace LiteLock
         /// </summary>
         public short TrialRemaining
         {
-            get { return (short)Math.Max(0, TrialDays - Math.Max(0, DaysUsed)); }
+            get { return (short)Math.Max(0, TrialDays - Math.Max(0, DaysUsed ?? 0)); }
         }
 
         public void SaveFirstRunDate()

@@ -92,6 +92,13 @@ namespace Suite.Tests
                 form.Close();
             });
             Assert.Contains("You are on day 11 of evaluation period", ui.Dialogs.Single());
+
+            // A first-run date ahead of the clock, as after setting the clock back, keeps its date.
+            Trial.Start(-3);
+            string ahead = Trial.Stored;
+            ui = Ui.Run(u => Start(Same(), Same()).Close());
+            Assert.Contains("You are on day 14 of evaluation period", ui.Dialogs.Single());
+            Assert.Equal(ahead, Trial.Stored);
         }
 
         [Fact]
