@@ -47,17 +47,23 @@ namespace Suite.Tests
         public void StartWithTwoFilesShowsPropertiesAndHashes()
         {
             string one = NewFile("same size 1");
+            string same = NewFile("same size 1");
             string two = NewFile("same size 2");
             Ui.Run(ui =>
             {
-                MainForm form = Start(one, two);
+                MainForm form = Start(one, same);
                 Assert.Equal(one, Text(form, "txtFileName"));
                 Assert.Equal("11", Text(form, "txtFileSize"));
-                Assert.Equal(File.GetLastWriteTime(two).ToString(), Text(form, "txtLastModifiedVS"));
+                Assert.Equal(File.GetLastWriteTime(same).ToString(), Text(form, "txtLastModifiedVS"));
                 Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtMD5"));
+                Assert.True(Green(form, "txtMD5VS") && Green(form, "txtSHA256"));
+
+                // Another content of the same size: only the equal size stays green.
+                Ui.Find<TextBox>(form, "txtFileNameVS").Text = two;
+                Ui.Raise(form, "txtFileNameVS_Leave");
                 Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtSHA256VS"));
                 Assert.True(Green(form, "txtFileSize") && Green(form, "txtFileSizeVS"));
-                Assert.False(Green(form, "txtMD5") || Green(form, "txtSHA256"));
+                Assert.False(Green(form, "txtMD5") || Green(form, "txtSHA256VS"));
                 form.Close();
             });
         }

@@ -893,7 +893,7 @@ namespace ValvitiaShow
         /// <summary>
         /// Compares the two panels by their displayed text, so matching depends on identical
         /// formatting on both sides. It does nothing unless both file names are set. Boxes whose
-        /// values match are only recoloured here.
+        /// values match take the highlight; the others go back to the plain text colour.
         /// </summary>
         private void HighlightEquals(Color highlight)
         {
@@ -906,6 +906,7 @@ namespace ValvitiaShow
                     txtFileSize.ForeColor = highlight;
                     txtFileSizeVS.ForeColor = highlight;
                 }
+                else txtFileSize.ForeColor = txtFileSizeVS.ForeColor = SystemColors.WindowText;
 
 
                 if (txtCreationDate.Text.Equals(txtCreationDateVS.Text))
@@ -913,30 +914,35 @@ namespace ValvitiaShow
                     txtCreationDate.ForeColor = highlight;
                     txtCreationDateVS.ForeColor = highlight;
                 }
+                else txtCreationDate.ForeColor = txtCreationDateVS.ForeColor = SystemColors.WindowText;
 
                 if (txtLastAccess.Text.Equals(txtLastAccessVS.Text))
                 {
                     txtLastAccess.ForeColor = highlight;
                     txtLastAccessVS.ForeColor = highlight;
                 }
+                else txtLastAccess.ForeColor = txtLastAccessVS.ForeColor = SystemColors.WindowText;
 
                 if (txtLastModified.Text.Equals(txtLastModifiedVS.Text))
                 {
                     txtLastModified.ForeColor = highlight;
                     txtLastModifiedVS.ForeColor = highlight;
                 }
+                else txtLastModified.ForeColor = txtLastModifiedVS.ForeColor = SystemColors.WindowText;
 
                 if (txtMD5.Text.Equals(txtMD5VS.Text))
                 {
                     txtMD5.ForeColor = highlight;
                     txtMD5VS.ForeColor = highlight;
                 }
+                else txtMD5.ForeColor = txtMD5VS.ForeColor = SystemColors.WindowText;
 
                 if (txtSHA256.Text.Equals(txtSHA256VS.Text))
                 {
                     txtSHA256.ForeColor = highlight;
                     txtSHA256VS.ForeColor = highlight;
                 }
+                else txtSHA256.ForeColor = txtSHA256VS.ForeColor = SystemColors.WindowText;
 
             }
 
