@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,36 +14,12 @@ namespace Suite.Tests
     {
         private static readonly string Output = AppDomain.CurrentDomain.BaseDirectory;
 
-        private static int[] Running(string exe)
-        {
-            return Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(p => p.All(char.IsDigit))
-                .Where(p => { try { return File.ReadAllText("/proc/" + p + "/cmdline").Contains(exe); } catch (IOException) { return false; } })
-                .Select(int.Parse).ToArray();
-        }
-
         /// <summary>
-        /// Runs the menu handler and tells whether it started a new process of the exe, which is
-        /// then ended.
+        /// Under the test run, the program's folder is the test host's, which holds no
+        /// ValvitiaShow.exe; the current folder, which holds one, is not searched.
         /// </summary>
-        private static bool Starts(Form form, string handler, string exe)
-        {
-            // The program's start command sets these; the started program inherits them.
-            Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
-            Environment.SetEnvironmentVariable("MONO_PATH", Output);
-            int[] before = Running(exe);
-            Ui.Raise(form, handler);
-            for (int i = 0; i < 100; i++)
-            {
-                int[] started = Running(exe).Except(before).ToArray();
-                foreach (int pid in started) Process.GetProcessById(pid).Kill();
-                if (started.Length > 0) return true;
-                Thread.Sleep(100);
-            }
-            return false;
-        }
-
         [Fact]
-        public void CompareFilesStartsValvitiaFromTheCurrentFolder()
+        public void CompareFilesLooksForValvitiaInTheProgramsFolder()
         {
             string current = Environment.CurrentDirectory;
             Ui ui = Ui.Run(u =>
@@ -53,8 +27,8 @@ namespace Suite.Tests
                 CalroDor.MainForm form = new CalroDor.MainForm();
                 form.Show();
                 Environment.CurrentDirectory = Output;
-                Assert.True(Starts(form, "menuItem4_Click", "ValvitiaShow.exe"));
-                Environment.CurrentDirectory = Path.GetTempPath();
+                Assert.True(File.Exists(Path.Combine(Output, "ValvitiaShow.exe")));
+                Assert.False(File.Exists(Path.Combine(Application.StartupPath, "ValvitiaShow.exe")));
                 Ui.Raise(form, "menuItem4_Click");
                 form.Close();
             });

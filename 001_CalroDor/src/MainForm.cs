@@ -868,9 +868,9 @@ namespace CalroDor
 		/// </summary>
 		private void menuItem4_Click(object sender, System.EventArgs e)
 		{
-			// The path is built from the current working directory, not the startup folder, so it
-			// depends on how the process was launched.
-			string exeName = System.Environment.CurrentDirectory + @"\ValvitiaShow.exe";
+			// The path is built from the program's own folder, not the working directory, so it
+			// does not depend on how the process was launched.
+			string exeName = Application.StartupPath + @"\ValvitiaShow.exe";
 			try 
 			{   
 				System.Diagnostics.Process.Start(exeName); 
