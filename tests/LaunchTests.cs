@@ -47,7 +47,7 @@ namespace Suite.Tests
                 ValvitiaShow.MainForm form = new ValvitiaShow.MainForm();
                 form.Show();
                 Assert.False(File.Exists(Path.Combine(Application.StartupPath, "CalroDor.exe")));
-                Ui.Raise(form, "menuItem5_Click");
+                Ui.Raise(form, "menuCompareFolders_Click");
                 form.Close();
             });
             Assert.Equal("Valvitia: CalroDor.exe missing", ui.Dialogs.Last());

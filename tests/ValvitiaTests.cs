@@ -149,7 +149,7 @@ namespace Suite.Tests
             {
                 u.Answer = d => { if (d is LiteLock.RegisterForm) Ui.Find<TextBox>(d, "txtKey").Text = "1234-5678"; };
                 MainForm form = Start(null, null);
-                Ui.Raise(form, "menuItem3_Click");
+                Ui.Raise(form, "menuHelpRegister_Click");
                 form.Close();
             });
             Assert.Equal("Valvitia: The registration key is not valid.", ui.Dialogs.Last());
@@ -162,7 +162,7 @@ namespace Suite.Tests
             {
                 MainForm form = Start(null, null);
                 Ui.Raise(form, "menuItem4_Click");
-                Ui.Raise(form, "menuItem7_Click");
+                Ui.Raise(form, "menuExit_Click");
                 Assert.True(form.IsDisposed);
             });
             Assert.StartsWith("About Valvitia: ", ui.Dialogs.Last());

@@ -583,7 +583,7 @@ namespace ValvitiaShow
             this.btnSelectFileVS.TabIndex = 1;
             this.btnSelectFileVS.Text = "...";
             this.toolTip.SetToolTip(this.btnSelectFileVS, "Select file");
-            this.btnSelectFileVS.Click += new System.EventHandler(this.buttonSelectFileVS_Click);
+            this.btnSelectFileVS.Click += new System.EventHandler(this.btnSelectFileVS_Click);
             // 
             // txtFileNameVS
             // 
@@ -619,13 +619,13 @@ namespace ValvitiaShow
             // 
             this.menuCompareFolders.Index = 0;
             this.menuCompareFolders.Text = "&Compare Folders";
-            this.menuCompareFolders.Click += new System.EventHandler(this.menuItem5_Click);
+            this.menuCompareFolders.Click += new System.EventHandler(this.menuCompareFolders_Click);
             // 
             // menuOpenFile
             // 
             this.menuOpenFile.Index = 1;
             this.menuOpenFile.Text = "&Open File";
-            this.menuOpenFile.Click += new System.EventHandler(this.menuItem3_Click_1);
+            this.menuOpenFile.Click += new System.EventHandler(this.menuOpenFile_Click);
             // 
             // menuItem5
             // 
@@ -647,7 +647,7 @@ namespace ValvitiaShow
             // 
             this.menuExit.Index = 5;
             this.menuExit.Text = "E&xit";
-            this.menuExit.Click += new System.EventHandler(this.menuItem7_Click);
+            this.menuExit.Click += new System.EventHandler(this.menuExit_Click);
             // 
             // menuItem2
             // 
@@ -668,7 +668,7 @@ namespace ValvitiaShow
             // 
             this.menuHelpRegister.Index = 1;
             this.menuHelpRegister.Text = "&Register...";
-            this.menuHelpRegister.Click += new System.EventHandler(this.menuItem3_Click);
+            this.menuHelpRegister.Click += new System.EventHandler(this.menuHelpRegister_Click);
             // 
             // menuItem4
             // 
@@ -1080,7 +1080,7 @@ namespace ValvitiaShow
             OpenLeftFile();
         }
 
-        private void buttonSelectFileVS_Click(object sender, System.EventArgs e)
+        private void btnSelectFileVS_Click(object sender, System.EventArgs e)
         {
             OpenRightFile();
         }
@@ -1089,7 +1089,7 @@ namespace ValvitiaShow
         /// Starts the folder tool from the application's own directory. A Win32Exception from
         /// Process.Start, such as a missing file, is reported instead of propagating.
         /// </summary>
-        private void menuItem5_Click(object sender, System.EventArgs e)
+        private void menuCompareFolders_Click(object sender, System.EventArgs e)
         {
             string cmd = Application.StartupPath + @"\CalroDor.exe";
             try
@@ -1124,7 +1124,7 @@ namespace ValvitiaShow
             }
         }
 
-        private void menuItem3_Click(object sender, System.EventArgs e)
+        private void menuHelpRegister_Click(object sender, System.EventArgs e)
         {
             RegisterForm rfrm = new RegisterForm(Config.Application);
             rfrm.ShowDialog(this);
@@ -1134,7 +1134,7 @@ namespace ValvitiaShow
         /// Exit disposes the form and ends the message loop, the same way PCheck closes the
         /// application.
         /// </summary>
-        private void menuItem7_Click(object sender, System.EventArgs e)
+        private void menuExit_Click(object sender, System.EventArgs e)
         {
             this.Dispose();
             Application.Exit();
@@ -1153,7 +1153,7 @@ namespace ValvitiaShow
         {
             ManuallySetFile2(txtFileNameVS.Text);
         }
-        private void menuItem3_Click_1(object sender, System.EventArgs e)
+        private void menuOpenFile_Click(object sender, System.EventArgs e)
         {
             // Open File fills the right side once the left name box has text; otherwise it fills
             // the left side.
