@@ -55,15 +55,15 @@ namespace Suite.Tests
                 Assert.Equal(one, Text(form, "txtFileName"));
                 Assert.Equal("11", Text(form, "txtFileSize"));
                 Assert.Equal(File.GetLastWriteTime(same).ToString(), Text(form, "txtLastModifiedVS"));
-                Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtMD5"));
-                Assert.True(Green(form, "txtMD5VS") && Green(form, "txtSHA256"));
+                Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtPrimaryHash"));
+                Assert.True(Green(form, "txtPrimaryHashVS") && Green(form, "txtAltHash"));
 
                 // Another content of the same size: only the equal size stays green.
                 Ui.Find<TextBox>(form, "txtFileNameVS").Text = two;
                 Ui.Raise(form, "txtFileNameVS_Leave");
-                Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtSHA256VS"));
+                Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtAltHashVS"));
                 Assert.True(Green(form, "txtFileSize") && Green(form, "txtFileSizeVS"));
-                Assert.False(Green(form, "txtMD5") || Green(form, "txtSHA256VS"));
+                Assert.False(Green(form, "txtPrimaryHash") || Green(form, "txtAltHashVS"));
                 form.Close();
             });
         }
@@ -100,7 +100,7 @@ namespace Suite.Tests
                 Ui.Find<TextBox>(form, "txtFileNameVS").Text = one;
                 Ui.Raise(form, "txtFileNameVS_Leave");
                 Assert.Equal("3", Text(form, "txtFileSizeVS"));
-                Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtMD5VS"));
+                Assert.Equal(Digest(MD5.Create(), one, " "), Text(form, "txtPrimaryHashVS"));
                 Ui.Find<TextBox>(form, "txtFileNameVS").Text = one + ".missing";
                 Ui.Raise(form, "txtFileNameVS_Leave");
                 Assert.Equal(new[] { "", "", "", "", "" }, new[] { "txtFileNameVS", "txtFileSizeVS", "txtLastAccessVS", "txtLastModifiedVS", "txtCreationDateVS" }
@@ -128,16 +128,16 @@ namespace Suite.Tests
                 ui.Cancel = true;
                 Ui.Raise(form, "menuOptions_Click");
                 Assert.Equal("MD5", Ui.Find<Label>(form, "lblPrimaryVS").Text);
-                Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtSHA256VS"));
+                Assert.Equal(Digest(SHA256.Create(), two, " "), Text(form, "txtAltHashVS"));
 
                 ui.Cancel = false;
                 Ui.Raise(form, "menuOptions_Click");
                 Assert.Equal(new[] { "SHA1", "SHA1", "None", "None" }, new[] { "lblPrimary", "lblPrimaryVS", "lblAltHash", "lblAltHashVS" }
                     .Select(n => Ui.Find<Label>(form, n).Text));
-                Assert.Equal(Digest(SHA1.Create(), one, "`"), Text(form, "txtMD5"));
-                Assert.Equal(Digest(SHA1.Create(), two, "`"), Text(form, "txtMD5VS"));
-                Assert.Equal("", Text(form, "txtSHA256"));
-                Assert.Equal("", Text(form, "txtSHA256VS"));
+                Assert.Equal(Digest(SHA1.Create(), one, "`"), Text(form, "txtPrimaryHash"));
+                Assert.Equal(Digest(SHA1.Create(), two, "`"), Text(form, "txtPrimaryHashVS"));
+                Assert.Equal("", Text(form, "txtAltHash"));
+                Assert.Equal("", Text(form, "txtAltHashVS"));
                 form.Close();
             });
         }

@@ -33,8 +33,8 @@ namespace ValvitiaShow
         private Label label3;
         private Label label4;
         private Label label5;
-        private TextBox txtMD5;
-        private TextBox txtSHA256;
+        private TextBox txtPrimaryHash;
+        private TextBox txtAltHash;
         private TextBox txtFileSize;
         private TextBox txtLastModified;
         private TextBox txtCreationDate;
@@ -53,8 +53,8 @@ namespace ValvitiaShow
         private ToolTip toolTip;
         private TabPage TabHashVS;
         private Button btnSelectFileVS;
-        private TextBox txtSHA256VS;
-        private TextBox txtMD5VS;
+        private TextBox txtAltHashVS;
+        private TextBox txtPrimaryHashVS;
         private TextBox txtFileNameVS;
         private MainMenu mainMenu1;
         private MenuItem menuItem1;
@@ -153,9 +153,9 @@ namespace ValvitiaShow
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPageHash = new System.Windows.Forms.TabPage();
             this.lblAltHash = new System.Windows.Forms.Label();
-            this.txtSHA256 = new System.Windows.Forms.TextBox();
+            this.txtAltHash = new System.Windows.Forms.TextBox();
             this.lblPrimary = new System.Windows.Forms.Label();
-            this.txtMD5 = new System.Windows.Forms.TextBox();
+            this.txtPrimaryHash = new System.Windows.Forms.TextBox();
             this.tabPageDetails = new System.Windows.Forms.TabPage();
             this.txtLastAccess = new System.Windows.Forms.TextBox();
             this.label5 = new System.Windows.Forms.Label();
@@ -170,9 +170,9 @@ namespace ValvitiaShow
             this.tabControl2 = new System.Windows.Forms.TabControl();
             this.TabHashVS = new System.Windows.Forms.TabPage();
             this.lblAltHashVS = new System.Windows.Forms.Label();
-            this.txtSHA256VS = new System.Windows.Forms.TextBox();
+            this.txtAltHashVS = new System.Windows.Forms.TextBox();
             this.lblPrimaryVS = new System.Windows.Forms.Label();
-            this.txtMD5VS = new System.Windows.Forms.TextBox();
+            this.txtPrimaryHashVS = new System.Windows.Forms.TextBox();
             this.tabDetailsVS = new System.Windows.Forms.TabPage();
             this.txtLastAccessVS = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -238,9 +238,9 @@ namespace ValvitiaShow
             // tabPageHash
             // 
             this.tabPageHash.Controls.Add(this.lblAltHash);
-            this.tabPageHash.Controls.Add(this.txtSHA256);
+            this.tabPageHash.Controls.Add(this.txtAltHash);
             this.tabPageHash.Controls.Add(this.lblPrimary);
-            this.tabPageHash.Controls.Add(this.txtMD5);
+            this.tabPageHash.Controls.Add(this.txtPrimaryHash);
             this.tabPageHash.Location = new System.Drawing.Point(4, 22);
             this.tabPageHash.Name = "tabPageHash";
             this.tabPageHash.Size = new System.Drawing.Size(308, 145);
@@ -255,18 +255,18 @@ namespace ValvitiaShow
             this.lblAltHash.TabIndex = 3;
             this.lblAltHash.Text = "SHA256";
             // 
-            // txtSHA256
+            // txtAltHash
             // 
-            this.txtSHA256.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtSHA256.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtSHA256.Location = new System.Drawing.Point(20, 92);
-            this.txtSHA256.Multiline = true;
-            this.txtSHA256.Name = "txtSHA256";
-            this.txtSHA256.ReadOnly = true;
-            this.txtSHA256.Size = new System.Drawing.Size(264, 32);
-            this.txtSHA256.TabIndex = 2;
-            this.txtSHA256.TabStop = false;
-            this.txtSHA256.Text = "";
+            this.txtAltHash.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtAltHash.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtAltHash.Location = new System.Drawing.Point(20, 92);
+            this.txtAltHash.Multiline = true;
+            this.txtAltHash.Name = "txtAltHash";
+            this.txtAltHash.ReadOnly = true;
+            this.txtAltHash.Size = new System.Drawing.Size(264, 32);
+            this.txtAltHash.TabIndex = 2;
+            this.txtAltHash.TabStop = false;
+            this.txtAltHash.Text = "";
             // 
             // lblPrimary
             // 
@@ -276,18 +276,18 @@ namespace ValvitiaShow
             this.lblPrimary.TabIndex = 1;
             this.lblPrimary.Text = "MD5";
             // 
-            // txtMD5
+            // txtPrimaryHash
             // 
-            this.txtMD5.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtMD5.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtMD5.Location = new System.Drawing.Point(20, 32);
-            this.txtMD5.Multiline = true;
-            this.txtMD5.Name = "txtMD5";
-            this.txtMD5.ReadOnly = true;
-            this.txtMD5.Size = new System.Drawing.Size(264, 32);
-            this.txtMD5.TabIndex = 0;
-            this.txtMD5.TabStop = false;
-            this.txtMD5.Text = "";
+            this.txtPrimaryHash.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtPrimaryHash.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtPrimaryHash.Location = new System.Drawing.Point(20, 32);
+            this.txtPrimaryHash.Multiline = true;
+            this.txtPrimaryHash.Name = "txtPrimaryHash";
+            this.txtPrimaryHash.ReadOnly = true;
+            this.txtPrimaryHash.Size = new System.Drawing.Size(264, 32);
+            this.txtPrimaryHash.TabIndex = 0;
+            this.txtPrimaryHash.TabStop = false;
+            this.txtPrimaryHash.Text = "";
             // 
             // tabPageDetails
             // 
@@ -422,9 +422,9 @@ namespace ValvitiaShow
             // TabHashVS
             // 
             this.TabHashVS.Controls.Add(this.lblAltHashVS);
-            this.TabHashVS.Controls.Add(this.txtSHA256VS);
+            this.TabHashVS.Controls.Add(this.txtAltHashVS);
             this.TabHashVS.Controls.Add(this.lblPrimaryVS);
-            this.TabHashVS.Controls.Add(this.txtMD5VS);
+            this.TabHashVS.Controls.Add(this.txtPrimaryHashVS);
             this.TabHashVS.Location = new System.Drawing.Point(4, 22);
             this.TabHashVS.Name = "TabHashVS";
             this.TabHashVS.Size = new System.Drawing.Size(308, 145);
@@ -439,18 +439,18 @@ namespace ValvitiaShow
             this.lblAltHashVS.TabIndex = 7;
             this.lblAltHashVS.Text = "SHA256";
             // 
-            // txtSHA256VS
+            // txtAltHashVS
             // 
-            this.txtSHA256VS.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtSHA256VS.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtSHA256VS.Location = new System.Drawing.Point(12, 92);
-            this.txtSHA256VS.Multiline = true;
-            this.txtSHA256VS.Name = "txtSHA256VS";
-            this.txtSHA256VS.ReadOnly = true;
-            this.txtSHA256VS.Size = new System.Drawing.Size(276, 32);
-            this.txtSHA256VS.TabIndex = 6;
-            this.txtSHA256VS.TabStop = false;
-            this.txtSHA256VS.Text = "";
+            this.txtAltHashVS.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtAltHashVS.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtAltHashVS.Location = new System.Drawing.Point(12, 92);
+            this.txtAltHashVS.Multiline = true;
+            this.txtAltHashVS.Name = "txtAltHashVS";
+            this.txtAltHashVS.ReadOnly = true;
+            this.txtAltHashVS.Size = new System.Drawing.Size(276, 32);
+            this.txtAltHashVS.TabIndex = 6;
+            this.txtAltHashVS.TabStop = false;
+            this.txtAltHashVS.Text = "";
             // 
             // lblPrimaryVS
             // 
@@ -460,18 +460,18 @@ namespace ValvitiaShow
             this.lblPrimaryVS.TabIndex = 5;
             this.lblPrimaryVS.Text = "MD5";
             // 
-            // txtMD5VS
+            // txtPrimaryHashVS
             // 
-            this.txtMD5VS.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.txtMD5VS.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.txtMD5VS.Location = new System.Drawing.Point(12, 32);
-            this.txtMD5VS.Multiline = true;
-            this.txtMD5VS.Name = "txtMD5VS";
-            this.txtMD5VS.ReadOnly = true;
-            this.txtMD5VS.Size = new System.Drawing.Size(276, 32);
-            this.txtMD5VS.TabIndex = 4;
-            this.txtMD5VS.TabStop = false;
-            this.txtMD5VS.Text = "";
+            this.txtPrimaryHashVS.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.txtPrimaryHashVS.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.txtPrimaryHashVS.Location = new System.Drawing.Point(12, 32);
+            this.txtPrimaryHashVS.Multiline = true;
+            this.txtPrimaryHashVS.Name = "txtPrimaryHashVS";
+            this.txtPrimaryHashVS.ReadOnly = true;
+            this.txtPrimaryHashVS.Size = new System.Drawing.Size(276, 32);
+            this.txtPrimaryHashVS.TabIndex = 4;
+            this.txtPrimaryHashVS.TabStop = false;
+            this.txtPrimaryHashVS.Text = "";
             // 
             // tabDetailsVS
             // 
@@ -826,28 +826,28 @@ namespace ValvitiaShow
         /// set again before each computation because both sides and both hash kinds share that one
         /// object.
         /// </summary>
-        private void ComputeHashCodes(string filepath1, TextBox txtMd, TextBox txtSHA)
+        private void ComputeHashCodes(string filepath, TextBox txtPrimary, TextBox txtAlt)
         {
             this.Cursor = Cursors.WaitCursor;
             // Repaints the controls and pumps messages so the wait cursor and status text appear
             // before the blocking hash call.
             RefreshControls();
-            string s = string.Format("Computing {0} {1} hash code.", filepath1, (string)primaryHash.PrimaryHashString); //--MD5 loading
+            string s = string.Format("Computing {0} {1} hash code.", filepath, (string)primaryHash.PrimaryHashString); //--MD5 loading
             statusBarPanel1.Text = s;
             // set the hash algorithm type
             hashGen.SetAlgorithm(primaryHash.PrimaryHashFunction); //--MD5 loading begin
-            txtMd.Text = hashGen.ComputeHashFile(filepath1, hexDivisor);
+            txtPrimary.Text = hashGen.ComputeHashFile(filepath, hexDivisor);
             RefreshControls();
             // With no alternative algorithm the second box is cleared. A leftover value from
             // earlier options would otherwise show and could be highlighted as a match.
             if (alternativeHash.AltHashFunction != SupportedHashAlgo.None)
             {
-                s = string.Format("Computing {0} {1} hash code.", filepath1, (string)alternativeHash.AltHashString); //--SHA loading
+                s = string.Format("Computing {0} {1} hash code.", filepath, (string)alternativeHash.AltHashString); //--SHA loading
                 statusBarPanel1.Text = s;
                 hashGen.SetAlgorithm(alternativeHash.AltHashFunction); //--SHA loading begin
-                txtSHA.Text = hashGen.ComputeHashFile(filepath1, hexDivisor);
+                txtAlt.Text = hashGen.ComputeHashFile(filepath, hexDivisor);
             }
-            else txtSHA.Text = "";
+            else txtAlt.Text = "";
             this.Cursor = Cursors.Default;
         }
 
@@ -869,7 +869,7 @@ namespace ValvitiaShow
             {
 
                 RefreshFile1Properties();
-                ComputeHashCodes(fp[0].FullPath, txtMD5, txtSHA256);
+                ComputeHashCodes(fp[0].FullPath, txtPrimaryHash, txtAltHash);
                 // Marks the left side as current, so later refreshes skip rehashing until a new
                 // file or new options clear the flag.
                 fcheck[0] = true;
@@ -877,7 +877,7 @@ namespace ValvitiaShow
             if (!(fp[1].FileName.Equals("")) && !fcheck[1])
             {
                 RefreshFile2Properties();
-                ComputeHashCodes(fp[1].FullPath, txtMD5VS, txtSHA256VS);
+                ComputeHashCodes(fp[1].FullPath, txtPrimaryHashVS, txtAltHashVS);
 
                 fcheck[1] = true;
             }
@@ -930,19 +930,19 @@ namespace ValvitiaShow
                 }
                 else txtLastModified.ForeColor = txtLastModifiedVS.ForeColor = SystemColors.WindowText;
 
-                if (txtMD5.Text.Equals(txtMD5VS.Text))
+                if (txtPrimaryHash.Text.Equals(txtPrimaryHashVS.Text))
                 {
-                    txtMD5.ForeColor = highlight;
-                    txtMD5VS.ForeColor = highlight;
+                    txtPrimaryHash.ForeColor = highlight;
+                    txtPrimaryHashVS.ForeColor = highlight;
                 }
-                else txtMD5.ForeColor = txtMD5VS.ForeColor = SystemColors.WindowText;
+                else txtPrimaryHash.ForeColor = txtPrimaryHashVS.ForeColor = SystemColors.WindowText;
 
-                if (txtSHA256.Text.Equals(txtSHA256VS.Text))
+                if (txtAltHash.Text.Equals(txtAltHashVS.Text))
                 {
-                    txtSHA256.ForeColor = highlight;
-                    txtSHA256VS.ForeColor = highlight;
+                    txtAltHash.ForeColor = highlight;
+                    txtAltHashVS.ForeColor = highlight;
                 }
-                else txtSHA256.ForeColor = txtSHA256VS.ForeColor = SystemColors.WindowText;
+                else txtAltHash.ForeColor = txtAltHashVS.ForeColor = SystemColors.WindowText;
 
             }
 
