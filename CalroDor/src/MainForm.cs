@@ -812,10 +812,9 @@ namespace CalroDor
 		{
 			if(fc != null)
 			{
-				CallBackPoint handler = new CallBackPoint(RefreshFeedback);
 				// The equality flags are read only after CompareAll returns. RefreshFeedback is
 				// the callback it uses to move the progress bar.
-				fc.CompareAll(handler);
+				fc.CompareAll(new CallBackPoint(RefreshFeedback));
 				bool bName = fc.NameEquality;
 				bool bSize = fc.SizeEquality;
 				bool bHash = fc.HashEquality;

@@ -832,8 +832,7 @@ namespace ValvitiaShow
             // Repaints the controls and pumps messages so the wait cursor and status text appear
             // before the blocking hash call.
             RefreshControls();
-            string s = string.Format("Computing {0} {1} hash code.", filepath, (string)primaryHash.PrimaryHashString); //--MD5 loading
-            statusBarPanel1.Text = s;
+            statusBarPanel1.Text = string.Format("Computing {0} {1} hash code.", filepath, primaryHash.PrimaryHashString); //--MD5 loading
             // set the hash algorithm type
             hashGen.SetAlgorithm(primaryHash.PrimaryHashFunction); //--MD5 loading begin
             txtPrimary.Text = hashGen.ComputeHashFile(filepath, hexDivisor);
@@ -842,8 +841,7 @@ namespace ValvitiaShow
             // earlier options would otherwise show and could be highlighted as a match.
             if (alternativeHash.AltHashFunction != SupportedHashAlgo.None)
             {
-                s = string.Format("Computing {0} {1} hash code.", filepath, (string)alternativeHash.AltHashString); //--SHA loading
-                statusBarPanel1.Text = s;
+                statusBarPanel1.Text = string.Format("Computing {0} {1} hash code.", filepath, alternativeHash.AltHashString); //--SHA loading
                 hashGen.SetAlgorithm(alternativeHash.AltHashFunction); //--SHA loading begin
                 txtAlt.Text = hashGen.ComputeHashFile(filepath, hexDivisor);
             }
@@ -1166,12 +1164,9 @@ namespace ValvitiaShow
             // The options form receives the three settings objects by reference, so it may replace
             // them. RefreshLabels and the hashing read the fields afterwards.
             OptionsForm oform = new OptionsForm(ref primaryHash, ref alternativeHash, ref hexStyle);
-            DialogResult dres;
-
-            dres = oform.ShowDialog(this);
             // Any result other than Cancel forces both sides to be recomputed with the new
             // algorithms and separator.
-            if (dres != DialogResult.Cancel)
+            if (oform.ShowDialog(this) != DialogResult.Cancel)
             {
                 statusBarPanel1.Text = "Options saved.";
                 fcheck[0] = false; fcheck[1] = false;
